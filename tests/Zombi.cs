@@ -173,7 +173,6 @@ public class Zombi : Partida {
 	public void Job18_ContactsAreLogged() {
 		Empieza();
 		Animation_S zombie = (Animation_S)Objeto("zombie").GetComponent("Animation_S");
-		Juega();
 		zombie.OnTriggerEnter(Objeto("Cube1").GetComponent<CapsuleCollider>());
 		zombie.OnCollisionEnter(new Collision { gameObject = Objeto("Cube1") });
 		Assert.Equal(2, Regex.Matches(Juega(), "Cube1").Count);
