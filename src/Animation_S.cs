@@ -449,6 +449,7 @@ public class Animation_S : MonoBehaviour {
 	
 	public virtual /* as void */ void Revive() {
 		audio.PlayOneShot(RuidoRevive);
+		Vida = 1000;
 		BarraEnergia.size = TopeVida;
 		GameObject.Find("Main Camera").GetComponent("RayCast").SendMessage("VomitaYa");
 		anim.SetFloat("Direction", 1);
@@ -492,6 +493,7 @@ public class Animation_S : MonoBehaviour {
 			anim.SetBool("Come", false);
 			anim.SetFloat("Direction", 1);
 			TopeVida = 1;
+			Vida = 1000;
 			BarraEnergia.size = 1;
 		}
 		// After the first 2 seconds, this fires for the whole second each 15 seconds (15.0 to

@@ -80,22 +80,25 @@ public class RayCast : MonoBehaviour {
 		// While the button is held, every frame re-aims each present weapon at the cursor; the bow
 		// stretches the cooldown to 1 second and pushes the near clip plane out.
 		if(Pulsado)
+		if(Input.mousePosition.y >= Screen.height/5)
 		{
 			// The bottom fifth of the screen is excluded from aiming and firing, the same band the
 			// press and release checks reject.
-			if(Input.mousePosition.y < Screen.height/5)
-				return;
 			TRecarga = .1F;
 			camera.nearClipPlane = .01F;
-			if(Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition),out hit,250))
+			bool Apunta = Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition),out hit,250);
+			if(Apunta)
 			if(GameObject.Find("M4A1"))
 			GameObject.Find("M4A1").GetComponent("rifleasalto").SendMessage("OrientaArma",hit.point);
+			if(Apunta)
 			if(GameObject.Find("LanzaLLamas"))
 			GameObject.Find("LanzaLLamas").GetComponent("lanzallamas").SendMessage("OrientaArma",hit.point);
+			if(Apunta)
 			if(GameObject.Find("Ak-47"))
 			GameObject.Find("Ak-47").GetComponent("rifleasalto").SendMessage("OrientaArma",hit.point);
 			if(GameObject.Find("Arco"))
 			{
+				if(Apunta)
 				GameObject.Find("Arco").GetComponent("rifleasalto").SendMessage("OrientaArma",hit.point);
 				TRecarga = 1;
 				camera.nearClipPlane = .2F;
@@ -152,7 +155,7 @@ public class RayCast : MonoBehaviour {
 			
 			if(Input.mousePosition.y >= Screen.height/5 )
 			if(Input.mousePosition.x <= 9*Screen.width/10 )
-			if(Input.mousePosition.x >= Screen.width/12 )
+			if(Input.mousePosition.x >= Screen.width/10 )
 			{
 				if(Menu.active)
 					return;
@@ -160,8 +163,6 @@ public class RayCast : MonoBehaviour {
 				if( ObjetoActual == 0)
 					return;
 			
-				infoBalas.text = Balas.ToString();
-				
 				// Nothing fires until the cooldown has cleared TDisp back to 0.
 				if(TDisp == 0)
 				if(Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition),out hit,250))
@@ -212,6 +213,8 @@ public class RayCast : MonoBehaviour {
 				else
 				TDisp = Time.time;
 				}
+				
+				infoBalas.text = Balas.ToString();
 			}
 		}
 	}

@@ -12,7 +12,7 @@ public class Armas : Partida {
 		Assert.True(Objeto("M4_Anim").GetComponent<Animator>().GetBool("Shoot"));
 		Juega("wait 0.2");
 		for (int i = 1; i < 30; i++) Juega(Disparo(400, 305));
-		Assert.Equal("1", Texto("Balas"));
+		Assert.Equal("0", Texto("Balas"));
 		string o = Juega("press 400 305", "release 400 305");
 		Assert.DoesNotContain("RuidoImpacto", o);
 		Assert.True(Objeto("M4_Anim").GetComponent<Animator>().GetBool("Recarga"));

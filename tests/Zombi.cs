@@ -46,6 +46,8 @@ public class Zombi : Partida {
 		Assert.Contains("sound Ruido\n", o);
 		Assert.Equal(1, Barra);
 		Assert.Equal(1, Cuantos("vomito(Clone)"));
+		Juega("send zombie QuitaVida 10");
+		Assert.Equal(0.99f, Barra, 3);
 	}
 
 	[Fact]
@@ -61,7 +63,7 @@ public class Zombi : Partida {
 		Assert.False(Objeto("CuboComida").active);
 		Assert.Equal(1, Barra);
 		Assert.DoesNotContain("RuidoAgua", Juega("send zombie QuitaVida 300", "send zombie Come", "wait 5"));
-		Assert.Equal(0.4f, Barra, 3);
+		Assert.Equal(0.7f, Barra, 3);
 	}
 
 	[Fact]
