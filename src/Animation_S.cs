@@ -112,7 +112,7 @@ public class Animation_S : MonoBehaviour {
 		iPuntos = 0;
 	}
 	
-	/* as void */ public virtual void FijaComplementos() {
+	public virtual void FijaComplementos() {
 		// Hide every accessory first, so only the ones chosen below end up visible.
 		for (int x = 0; x < Complementos.Length; x++) if (Complementos[x]) Complementos[x].SetActive(false);
 		int y;
@@ -153,7 +153,7 @@ public class Animation_S : MonoBehaviour {
 		Cerebros = PlayerPrefs.GetInt("Cerebros");
 	}
 	
-	public virtual /* as void */ void Reinicia() {
+	public virtual void Reinicia() {
 		Application.LoadLevel(Application.loadedLevel);
 	}
 	
@@ -165,7 +165,7 @@ public class Animation_S : MonoBehaviour {
 		if (CanvasObj.active && Input.GetKeyDown(KeyCode.Escape)) Retorna();
 	}
 	
-	public virtual /* as void */ void Retorna() {
+	public virtual void Retorna() {
 		audio.PlayOneShot(RuidoAtaca);
 		PanelLoading.SetActive(true);
 		// The floored score is saved before the ad and the scene change, so it survives leaving
@@ -177,23 +177,23 @@ public class Animation_S : MonoBehaviour {
 		StartCoroutine_Auto(SaleYa());
 	}
 	
-	/* as IEnumerator */ public virtual System.Collections.IEnumerator SaleYa() {
+	public virtual System.Collections.IEnumerator SaleYa() {
 		// The delay gives the loading panel and ad calls time to show before "inicio" loads.
 		yield return new WaitForSeconds(1.5f);
 		Application.LoadLevel("inicio");
 	}
 	
-	public virtual /* as void */ void BajaSangre() {
+	public virtual void BajaSangre() {
 		Debug.Log("baja sangre");
 		NumeroSangre--;
 	}
 	
-	public virtual /* as void */ void BajaVomito() {
+	public virtual void BajaVomito() {
 		Debug.Log("baja vomito");
 		NumeroVomitos--;
 	}
 	
-	public virtual /* as void */ void VomitaYa() {
+	public virtual void VomitaYa() {
 		// Caps vomit instances at three at once (counts 0..2 pass). BajaVomito lowers the count
 		// again.
 		if (NumeroVomitos > 2) return;
@@ -203,14 +203,14 @@ public class Animation_S : MonoBehaviour {
 		NumeroVomitos++;
 	}
 	
-	public virtual /* as void */ void SetQuality() {
+	public virtual void SetQuality() {
 		Calidad++;
 		// Cycles the quality level 1,2,...,5,0 on each call.
 		if (Calidad > 5) Calidad = 0;
 		QualitySettings.SetQualityLevel(Calidad, true);
 	}
 	
-	public virtual /* as void */ void Reanima() {
+	public virtual void Reanima() {
 		if (!CanvasObj.active) return;
 		// Reviving is refused while feeding. Comiendo holds the feed start time and is 0 when
 		// idle.
@@ -225,7 +225,7 @@ public class Animation_S : MonoBehaviour {
 		Debug.Log(obj.gameObject.name);
 	}
 	
-	public virtual /* as void */ void PonReposo() {
+	public virtual void PonReposo() {
 		anim.SetBool("Anda", false);
 		anim.SetBool("Ataca", false);
 		anim.SetBool("Impacto", false);
@@ -234,7 +234,7 @@ public class Animation_S : MonoBehaviour {
 		anim.SetBool("Impacto2", false);
 	}
 	
-	/* as IEnumerator */ public virtual System.Collections.IEnumerator attack() {
+	public virtual System.Collections.IEnumerator attack() {
 		bool ok = true;
 		anim.SetBool("Anda", false);
 		anim.SetBool("Ataca", true);
@@ -251,11 +251,11 @@ public class Animation_S : MonoBehaviour {
 		Destino = Refugio;
 	}
 	
-	public virtual /* as void */ void SpiderGris(int pt) {
+	public virtual void SpiderGris(int pt) {
 		iPuntos += pt;
 	}
 	
-	public virtual /* as void */ void QuitaPuntos(int pt) {
+	public virtual void QuitaPuntos(int pt) {
 		PanelToca.SetActive(true);
 		Invoke("CancelaPanel", 0.1f);
 		iPuntos -= pt;
@@ -263,7 +263,7 @@ public class Animation_S : MonoBehaviour {
 		if (!(iPuntos >= 0)) iPuntos = 0;
 	}
 	
-	public virtual /* as void */ void QuitaVida(int pt) {
+	public virtual void QuitaVida(int pt) {
 		if (Muerto) return;
 		PanelToca.SetActive(true);
 		Invoke("CancelaPanel", 0.1f);
@@ -277,11 +277,11 @@ public class Animation_S : MonoBehaviour {
 		BarraEnergia.size = Vida / 1000f;
 	}
 	
-	public virtual /* as void */ void CancelaPanel() {
+	public virtual void CancelaPanel() {
 		PanelToca.SetActive(false);
 	}
 	
-	public virtual /* as IEnumerator */ System.Collections.IEnumerator Recibe(RaycastHit hit) {
+	public virtual System.Collections.IEnumerator Recibe(RaycastHit hit) {
 		// This local shadows the field. The comparison below uses this.isDead, so dead bodies
 		// still play the impact sound but score nothing.
 		bool isDead = true;
@@ -390,13 +390,13 @@ public class Animation_S : MonoBehaviour {
 		Navega.enabled = true;
 	}
 	
-	public virtual /* as void */ void VideoVisto(int cuan) {
+	public virtual void VideoVisto(int cuan) {
 		iPuntos += cuan;
 		PlayerPrefs.SetInt("puntos", Mathf.FloorToInt(iPuntos));
 		PlayerPrefs.Save();
 	}
 	
-	public virtual /* as void */ void Come() {
+	public virtual void Come() {
 		audio.PlayOneShot(RuidoBoton);
 		if (!(Comiendo <= 0)) return;
 		if (isDead) return;
@@ -411,7 +411,7 @@ public class Animation_S : MonoBehaviour {
 		}
 	}
 	
-	/* as IEnumerator */ public virtual System.Collections.IEnumerator MuestraCubo() {
+	public virtual System.Collections.IEnumerator MuestraCubo() {
 		Borbotea.enableEmission = true;
 		yield return new WaitForSeconds(0.7f);
 		audio.PlayOneShot(RuidoAgua);
@@ -423,7 +423,7 @@ public class Animation_S : MonoBehaviour {
 		if (Cerebros < 0) Cerebros = 0;
 	}
 	
-	public virtual /* as void */ void Muere() {
+	public virtual void Muere() {
 		bool logic = true;
 		BarraEnergia.size = 0;
 		// The bar is emptied even on a repeat call. After that, the guard makes the death effects
@@ -439,7 +439,7 @@ public class Animation_S : MonoBehaviour {
 		GameObject.Find("publicidadadmob").GetComponent("Menu").SendMessage("MuestraCompleto");
 	}
 	
-	/* as IEnumerator */ public virtual System.Collections.IEnumerator AnimaMuerte() {
+	public virtual System.Collections.IEnumerator AnimaMuerte() {
 		anim.SetBool("Die", true);
 		yield return new WaitForSeconds(0.3f);
 		anim.SetBool("Die", false);
@@ -447,7 +447,7 @@ public class Animation_S : MonoBehaviour {
 		anim.SetBool("Muerte1", true);
 	}
 	
-	public virtual /* as void */ void Revive() {
+	public virtual void Revive() {
 		audio.PlayOneShot(RuidoRevive);
 		Vida = 1000;
 		BarraEnergia.size = TopeVida;
@@ -463,7 +463,7 @@ public class Animation_S : MonoBehaviour {
 		anim.SetBool("Muerte1", false);
 	}
 	
-	public virtual /* as void */ void Mequemo() {
+	public virtual void Mequemo() {
 		if (!(TArde <= 0)) return;
 		anim.SetFloat("Direction", 0);
 		Ardo.SetActive(true);
@@ -475,7 +475,7 @@ public class Animation_S : MonoBehaviour {
 		Destino = Refugio;
 	}
 	
-	/* as IEnumerator */ public virtual System.Collections.IEnumerator Ardiendo() {
+	public virtual System.Collections.IEnumerator Ardiendo() {
 		anim.SetBool("Impacto2", true);
 		anim.SetBool("Anda", false);
 		Ardo.SetActive(true);
@@ -484,7 +484,7 @@ public class Animation_S : MonoBehaviour {
 		anim.SetBool("Impacto2", false);
 	}
 	
-	public virtual /* as void */ void Update() {
+	public virtual void Update() {
 		bool ok = true;
 		// Four seconds after feeding starts, the meal ends and health is fully restored.
 		if (!(Comiendo <= 0) && !(Time.time - Comiendo <= 4f)) {
@@ -572,7 +572,7 @@ public class Animation_S : MonoBehaviour {
 		if (Input.GetKeyDown(KeyCode.F)) StartCoroutine_Auto(attack());
 	}
 	
-	public virtual /* as void */ void MuestraMsg(string info) {
+	public virtual void MuestraMsg(string info) {
 		PanelInfo.SetActive(true);
 		TextoInfo.text = info;
 	}
