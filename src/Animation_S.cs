@@ -235,14 +235,13 @@ public class Animation_S : MonoBehaviour {
 	}
 	
 	public virtual System.Collections.IEnumerator attack() {
-		bool ok = true;
 		anim.SetBool("Anda", false);
 		anim.SetBool("Ataca", true);
 		yield return new WaitForSeconds(0.8f);
 		anim.SetBool("Ataca", false);
 		// The attack sound plays only if Atacando was still set when the swing ended, and the flag
 		// is then cleared.
-		if (Atacando == ok) audio.PlayOneShot(RuidoAtaca);
+		if (Atacando) audio.PlayOneShot(RuidoAtaca);
 		Atacando = false;
 		yield return new WaitForSeconds(1);
 		anim.SetBool("Anda", true);
@@ -282,11 +281,9 @@ public class Animation_S : MonoBehaviour {
 	}
 	
 	public virtual System.Collections.IEnumerator Recibe(RaycastHit hit) {
-		// This local shadows the field. The comparison below uses this.isDead, so dead bodies
-		// still play the impact sound but score nothing.
-		bool isDead = true;
+		// Dead bodies still play the impact sound but score nothing.
 		audio.PlayOneShot(RuidoImpacto);
-		if (this.isDead == isDead) yield break;
+		if (isDead) yield break;
 		// Every hit earns 0.2 points. The bar drops 0.02 per body hit and 0.2 per head hit.
 		iPuntos += 0.2f;
 		float resta = 0.02f;
@@ -424,17 +421,15 @@ public class Animation_S : MonoBehaviour {
 	}
 	
 	public virtual void Muere() {
-		bool logic = true;
 		BarraEnergia.size = 0;
 		// The bar is emptied even on a repeat call. After that, the guard makes the death effects
 		// run only once.
-		if (isDead == logic) return;
+		if (isDead) return;
 		isDead = true;
 		anim.SetFloat("Direction", 0);
 		Navega.enabled = false;
 		StartCoroutine_Auto(AnimaMuerte());
 		audio.PlayOneShot(RuidoCaida);
-		isDead = true;
 		MuestraMsg(FrasesMsg[idioma]);
 		GameObject.Find("publicidadadmob").GetComponent("Menu").SendMessage("MuestraCompleto");
 	}
@@ -485,7 +480,6 @@ public class Animation_S : MonoBehaviour {
 	}
 	
 	public virtual void Update() {
-		bool ok = true;
 		// Four seconds after feeding starts, the meal ends and health is fully restored.
 		if (!(Comiendo <= 0) && !(Time.time - Comiendo <= 4f)) {
 			CuboComida.SetActive(false);
@@ -512,7 +506,7 @@ public class Animation_S : MonoBehaviour {
 			audio.pitch = 1;
 		}
 		// The attack starts once the creature is within 1.5 units of its destination.
-		if (Atacando == ok) if (!(Vector3.Distance(Destino, transform.position) >= 1.5f)) {
+		if (Atacando) if (!(Vector3.Distance(Destino, transform.position) >= 1.5f)) {
 			StartCoroutine_Auto(attack());
 			Debug.Log("Ataca...");
 		}

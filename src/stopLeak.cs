@@ -5,7 +5,7 @@ public class stopLeak : MonoBehaviour {
 	public ParticleSystem particleSys;
 	
 	public void  Start (  )  {
-		particleSys = ((ParticleSystem)((Component)transform).GetComponent("ParticleSystem"));
+		particleSys = (ParticleSystem)transform.GetComponent("ParticleSystem");
 	}
 	
 	/// <summary>
