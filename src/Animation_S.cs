@@ -26,7 +26,7 @@ public class Animation_S : MonoBehaviour {
 	private  UnityEngine.Vector3 Refugio;
 	private  bool Atacando;
 	private  float TArde;
-	private  int idleState = Animator.StringToHash("Base Layer.Anda");
+	private  int andaState = Animator.StringToHash("Base Layer.Anda");
 	private  int Calidad;
 	private  int CuentaCabeza;
 	private  int NumeroVomitos;
@@ -197,8 +197,8 @@ public class Animation_S : MonoBehaviour {
 		// Caps vomit instances at three at once (counts 0..2 pass). BajaVomito lowers the count
 		// again.
 		if (NumeroVomitos > 2) return;
-		GameObject thisBlood = (GameObject) Instantiate(Vomito, Boca.transform.position, Boca.transform.rotation);
-		thisBlood.transform.parent = Boca.transform;
+		GameObject thisVomit = (GameObject) Instantiate(Vomito, Boca.transform.position, Boca.transform.rotation);
+		thisVomit.transform.parent = Boca.transform;
 		audio.PlayOneShot(RuidoPota);
 		NumeroVomitos++;
 	}
@@ -299,57 +299,57 @@ public class Animation_S : MonoBehaviour {
 			}
 		}
 		Debug.Log(hit.transform.gameObject.name);
-		GameObject handObject;
+		GameObject limbObject;
 		if (hit.transform.gameObject.name == "Bip01 L Hand") {
 			hit.transform.gameObject.GetComponent("CapsuleCollider").active = false;
-			handObject = (GameObject) Instantiate(ManoIzq, hit.transform.position, hit.transform.rotation);
-			handObject.transform.parent = null;
-			handObject.tag = "Floor";
+			limbObject = (GameObject) Instantiate(ManoIzq, hit.transform.position, hit.transform.rotation);
+			limbObject.transform.parent = null;
+			limbObject.tag = "Floor";
 			if (GameObject.Find("mesh_L_Hand")) GameObject.Find("mesh_L_Hand").SetActive(false);
 		}
 		if (hit.transform.gameObject.name == "Bip01 R Hand") {
 			hit.transform.gameObject.GetComponent("CapsuleCollider").active = false;
-			handObject = (GameObject) Instantiate(ManoDer, hit.transform.position, hit.transform.rotation);
-			handObject.transform.parent = null;
-			handObject.tag = "Floor";
+			limbObject = (GameObject) Instantiate(ManoDer, hit.transform.position, hit.transform.rotation);
+			limbObject.transform.parent = null;
+			limbObject.tag = "Floor";
 			if (GameObject.Find("mesh_R_Hand")) GameObject.Find("mesh_R_Hand").SetActive(false);
 		}
 		// A forearm can only be severed once its hand mesh is gone, and the upper arm only once
 		// the forearm mesh is gone, so limbs come off from the outside in.
 		if (hit.transform.gameObject.name == "Bip01 L Forearm" && !GameObject.Find("mesh_L_Hand")) {
 			hit.transform.gameObject.GetComponent("CapsuleCollider").active = false;
-			handObject = (GameObject) Instantiate(AntebrazoIzq, hit.transform.position, hit.transform.rotation);
-			handObject.transform.parent = null;
-			handObject.tag = "Floor";
+			limbObject = (GameObject) Instantiate(AntebrazoIzq, hit.transform.position, hit.transform.rotation);
+			limbObject.transform.parent = null;
+			limbObject.tag = "Floor";
 			if (GameObject.Find("mesh_L_Forearm")) GameObject.Find("mesh_L_Forearm").SetActive(false);
 		}
 		// This checks the right hand mesh, not a forearm mesh, matching the left-side rule.
 		if (hit.transform.gameObject.name == "Bip01 R Forearm" && !GameObject.Find("mesh_R_Hand")) {
 			hit.transform.gameObject.GetComponent("CapsuleCollider").active = false;
-			handObject = (GameObject) Instantiate(AntebrazoDer, hit.transform.position, hit.transform.rotation);
-			handObject.transform.parent = null;
-			handObject.tag = "Floor";
+			limbObject = (GameObject) Instantiate(AntebrazoDer, hit.transform.position, hit.transform.rotation);
+			limbObject.transform.parent = null;
+			limbObject.tag = "Floor";
 			iPuntos += 1;
 			if (GameObject.Find("mesh_R_Forearm")) GameObject.Find("mesh_R_Forearm").SetActive(false);
 		}
 		if (hit.transform.gameObject.name == "Bip01 R UpperArm" && !GameObject.Find("mesh_R_Forearm")) {
 			hit.transform.gameObject.GetComponent("CapsuleCollider").active = false;
-			handObject = (GameObject) Instantiate(BrazoDer, hit.transform.position, hit.transform.rotation);
-			handObject.transform.parent = null;
-			handObject.tag = "Floor";
+			limbObject = (GameObject) Instantiate(BrazoDer, hit.transform.position, hit.transform.rotation);
+			limbObject.transform.parent = null;
+			limbObject.tag = "Floor";
 			iPuntos += 1;
 			if (GameObject.Find("mesh_R_UpperArm")) GameObject.Find("mesh_R_UpperArm").SetActive(false);
 		}
-		float pp = BarraEnergia.size;
-		pp -= resta;
+		float energia = BarraEnergia.size;
+		energia -= resta;
 		// Below 0.02 the creature dies, and the coroutine stops before any blood spawns.
-		if (!(pp >= 0.02f)) {
-			pp = 0;
+		if (!(energia >= 0.02f)) {
+			energia = 0;
 			VomitaYa();
 			Muere();
 			yield break;
 		}
-		BarraEnergia.size = pp;
+		BarraEnergia.size = energia;
 		// Up to three blood effects may be active. BajaSangre frees a slot.
 		if (NumeroSangre < 3) {
 			GameObject bloody = (GameObject) Instantiate(blood, hit.point, Quaternion.LookRotation(hit.normal));
@@ -448,7 +448,7 @@ public class Animation_S : MonoBehaviour {
 		BarraEnergia.size = TopeVida;
 		GameObject.Find("Main Camera").GetComponent("RayCast").SendMessage("VomitaYa");
 		anim.SetFloat("Direction", 1);
-		anim.CrossFade(idleState, 2f);
+		anim.CrossFade(andaState, 2f);
 		GameObject.Find("Main Camera").GetComponent("RayCast").SendMessage("Reinicia");
 		anim.SetBool("Impacto2", false);
 		Humo.emit = true;
