@@ -1,4 +1,4 @@
-// Jobs 2 to 6: the weapons reach the zombie, and its wounds.
+// The weapons reach the zombie, and its wounds.
 using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
@@ -6,7 +6,7 @@ using Xunit;
 
 public class Armas : Partida {
 	[Fact]
-	public void Job02_RifleFiresThirtyThenReloads() {
+	public void RifleFiresThirtyThenReloads() {
 		Empieza();
 		Assert.Contains("sound RuidoImpacto", Juega("press 400 305", "release 400 305"));
 		Assert.True(Objeto("M4_Anim").GetComponent<Animator>().GetBool("Shoot"));
@@ -23,7 +23,7 @@ public class Armas : Partida {
 	}
 
 	[Fact]
-	public void Job02_ReleasesOutsideTheRulesDoNotFire() {
+	public void ReleasesOutsideTheRulesDoNotFire() {
 		Empieza();
 		string o = Juega("press 400 305", "release 400 100", "release 750 305", "on Menu", "release 400 305", "off Menu",
 			"off Canvas", "release 400 305", "on Canvas");
@@ -34,7 +34,7 @@ public class Armas : Partida {
 	}
 
 	[Fact]
-	public void Job03_BowNocksShootsAndWaitsASecond() {
+	public void BowNocksShootsAndWaitsASecond() {
 		Empieza();
 		Juega("off M4A1", "off M4_Anim", "on Arco", "press 400 365");
 		Assert.True(Objeto("Flecha").active);
@@ -46,7 +46,7 @@ public class Armas : Partida {
 	}
 
 	[Fact]
-	public void Job04_FlamethrowerBurnsOnlyWithFuel() {
+	public void FlamethrowerBurnsOnlyWithFuel() {
 		Empieza();
 		Juega("off M4A1", "off M4_Anim", "on LanzaLLamas", "press 400 305", "release 400 305");
 		Assert.False(Objeto("Ardo").active);
@@ -62,7 +62,7 @@ public class Armas : Partida {
 	}
 
 	[Fact]
-	public void Job05_HitsScoreWoundSeverAndKill() {
+	public void HitsScoreWoundSeverAndKill() {
 		Empieza();
 		Assert.Contains("sound RuidoImpacto", Juega("press 400 365", "release 400 365"));
 		Assert.Equal(0.8f, Barra, 3);
@@ -88,7 +88,7 @@ public class Armas : Partida {
 	}
 
 	[Fact]
-	public void Job06_BloodStopsFreesItsSlotOnceAndGoes() {
+	public void BloodStopsFreesItsSlotOnceAndGoes() {
 		Empieza();
 		Juega(Disparo(400, 305));
 		ParticleSystem sangre = Objeto("sangre(Clone)").GetComponent<ParticleSystem>();

@@ -1,4 +1,4 @@
-// Jobs 1 and 7 to 18: the zombie's scene, its care, its death and the menu.
+// The zombie's scene, its care, its death and the menu.
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -9,7 +9,7 @@ public class Zombi : Partida {
 	static string[] complementos = { "Gafas1", "Gafas2", "Gafas3", "Sombrero1", "Sombrero2", "Sombrero3", "Daga", "Nariz" };
 
 	[Fact]
-	public void Job01_StartShowsTheSave() {
+	public void StartShowsTheSave() {
 		Empieza("Nombre=123481kj Gafas=1 GafaActual=2 Sombreros=1 SombreroActual=3 Dagas=1 DagaActual=0 Nariz=1 NarizActual=1", "fr_FR.UTF-8");
 		Assert.Equal("Zombie", Texto("Nombre"));
 		Assert.Equal(1, Barra);
@@ -22,7 +22,7 @@ public class Zombi : Partida {
 	[Theory]
 	[InlineData("nl_NL.UTF-8")]
 	[InlineData("sv_SE.UTF-8")]
-	public void Job01_OtherLanguagesFallBackToEnglish(string lang) {
+	public void OtherLanguagesFallBackToEnglish(string lang) {
 		Empieza("Nombre=Ana Musica=1", lang);
 		Assert.Equal("Ana", Texto("Nombre"));
 		Assert.False(Objeto("Main Camera").GetComponent<AudioSource>().mute);
@@ -32,7 +32,7 @@ public class Zombi : Partida {
 	}
 
 	[Fact]
-	public void Job07_FourthRayBurstRevives() {
+	public void FourthRayBurstRevives() {
 		Empieza("Musica=1");
 		Juega("send Main Camera SetObjeto 0", "press 700 500", "release 700 500");
 		Assert.False(Objeto("Rayos").active);
@@ -51,7 +51,7 @@ public class Zombi : Partida {
 	}
 
 	[Fact]
-	public void Job08_FeedingSpendsABrain() {
+	public void FeedingSpendsABrain() {
 		Empieza("Cerebros=1");
 		Juega("send zombie QuitaVida 300", "send zombie Come", "wait 0.6");
 		Assert.False(Objeto("CuboComida").active);
@@ -67,7 +67,7 @@ public class Zombi : Partida {
 	}
 
 	[Fact]
-	public void Job09_WalksToTheClickThenAttacks() {
+	public void WalksToTheClickThenAttacks() {
 		Empieza();
 		Juega("right 700 200");
 		Assert.True(Flag("Anda"));
@@ -82,7 +82,7 @@ public class Zombi : Partida {
 	}
 
 	[Fact]
-	public void Job10_ASpiderEveryFifteenSeconds() {
+	public void ASpiderEveryFifteenSeconds() {
 		Empieza();
 		Juega("wait 1");
 		Assert.Equal(0, Cuantos("SpiderGris"));
@@ -94,7 +94,7 @@ public class Zombi : Partida {
 	}
 
 	[Fact]
-	public void Job11_ScoreNeverDropsBelowZero() {
+	public void ScoreNeverDropsBelowZero() {
 		Empieza();
 		Juega("send zombie SpiderGris 5", "send zombie QuitaPuntos 3");
 		Assert.Equal("2", Texto("Puntos"));
@@ -107,7 +107,7 @@ public class Zombi : Partida {
 	}
 
 	[Fact]
-	public void Job12_PlayerHitFlashesAndLowersLife() {
+	public void PlayerHitFlashesAndLowersLife() {
 		Empieza();
 		Juega("send zombie QuitaVida 300");
 		Assert.True(Objeto("PanelToca").active);
@@ -119,7 +119,7 @@ public class Zombi : Partida {
 	}
 
 	[Fact]
-	public void Job13_DeathHappensOnceAndTheBodyStays() {
+	public void DeathHappensOnceAndTheBodyStays() {
 		Empieza();
 		string o = Juega("send zombie QuitaVida 1000", "send zombie Muere");
 		Assert.Single(Regex.Matches(o, "RuidoCaida"));
@@ -132,7 +132,7 @@ public class Zombi : Partida {
 	}
 
 	[Fact]
-	public void Job14_EscapeSavesAndLeaves() {
+	public void EscapeSavesAndLeaves() {
 		Empieza();
 		Assert.DoesNotContain("RuidoAtaca", Juega("send zombie SpiderGris 7", "off Canvas", "key Escape", "on Canvas"));
 		string o = Juega("key Escape");
@@ -144,7 +144,7 @@ public class Zombi : Partida {
 	}
 
 	[Fact]
-	public void Job15_RetryStartsAgain() {
+	public void RetryStartsAgain() {
 		Empieza("Nombre=Ana");
 		Juega("send zombie QuitaVida 1000", "send zombie Reinicia");
 		Assert.Equal(1, Barra);
@@ -153,14 +153,14 @@ public class Zombi : Partida {
 	}
 
 	[Fact]
-	public void Job16_QualityCycles() {
+	public void QualityCycles() {
 		Empieza();
 		string o = Juega(Enumerable.Repeat("send zombie SetQuality", 6).ToArray());
 		Assert.Equal("123450", string.Concat(Regex.Matches(o, @"quality level (\d)").Select(m => m.Groups[1].Value)));
 	}
 
 	[Fact]
-	public void Job17_RestAndBurnPoses() {
+	public void RestAndBurnPoses() {
 		Empieza();
 		Juega("right 700 200", "send zombie PonReposo");
 		Assert.False(Flag("Anda"));
@@ -172,7 +172,7 @@ public class Zombi : Partida {
 	}
 
 	[Fact]
-	public void Job18_ContactsAreLogged() {
+	public void ContactsAreLogged() {
 		Empieza();
 		Animation_S zombie = (Animation_S)Objeto("zombie").GetComponent("Animation_S");
 		zombie.OnTriggerEnter(Objeto("Cube1").GetComponent<CapsuleCollider>());
