@@ -80,22 +80,22 @@ public class RayCast : MonoBehaviour {
 		// While the button is held, every frame re-aims each present weapon at the cursor; the bow
 		// stretches the cooldown to 1 second and pushes the near clip plane out.
 		if(Pulsado)
+		// The bottom fifth of the screen is excluded from aiming and firing, the same band the
+		// press and release checks reject.
 		if(Input.mousePosition.y >= Screen.height/5)
 		{
-			// The bottom fifth of the screen is excluded from aiming and firing, the same band the
-			// press and release checks reject.
 			TRecarga = .1F;
 			camera.nearClipPlane = .01F;
 			bool Apunta = Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition),out hit,250);
 			if(Apunta)
-			if(GameObject.Find("M4A1"))
-			GameObject.Find("M4A1").GetComponent("rifleasalto").SendMessage("OrientaArma",hit.point);
-			if(Apunta)
-			if(GameObject.Find("LanzaLLamas"))
-			GameObject.Find("LanzaLLamas").GetComponent("lanzallamas").SendMessage("OrientaArma",hit.point);
-			if(Apunta)
-			if(GameObject.Find("Ak-47"))
-			GameObject.Find("Ak-47").GetComponent("rifleasalto").SendMessage("OrientaArma",hit.point);
+			{
+				if(GameObject.Find("M4A1"))
+				GameObject.Find("M4A1").GetComponent("rifleasalto").SendMessage("OrientaArma",hit.point);
+				if(GameObject.Find("LanzaLLamas"))
+				GameObject.Find("LanzaLLamas").GetComponent("lanzallamas").SendMessage("OrientaArma",hit.point);
+				if(GameObject.Find("Ak-47"))
+				GameObject.Find("Ak-47").GetComponent("rifleasalto").SendMessage("OrientaArma",hit.point);
+			}
 			if(GameObject.Find("Arco"))
 			{
 				if(Apunta)
